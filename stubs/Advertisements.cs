@@ -1,0 +1,27 @@
+// Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements), an ad service that is not rebuilt
+// here: it is ready once initialised, and Show says that a video ad was shown.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public static class Advertisement
+    {
+        private static bool initialized;
+
+        public static void Initialize(string gameId)
+        {
+            initialized = true;
+            Console.WriteLine("Unity Ads initialised: " + gameId);
+        }
+
+        public static bool IsReady()
+        {
+            return initialized;
+        }
+
+        public static void Show()
+        {
+            Console.WriteLine("video ad shown");
+        }
+    }
+}
