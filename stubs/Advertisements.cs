@@ -1,7 +1,5 @@
 // Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements), an ad service that is not rebuilt
 // here: it is ready once initialised, and Show says that a video ad was shown.
-using System;
-
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
@@ -11,7 +9,7 @@ namespace UnityEngine.Advertisements
         public static void Initialize(string gameId)
         {
             initialized = true;
-            Console.WriteLine("Unity Ads initialised: " + gameId);
+            Engine.Print("Unity Ads initialised: " + gameId);
         }
 
         public static bool IsReady()
@@ -21,7 +19,7 @@ namespace UnityEngine.Advertisements
 
         public static void Show()
         {
-            Console.WriteLine("video ad shown");
+            Engine.Print("video ad shown");
         }
     }
 }

@@ -2,6 +2,7 @@
 // here: it answers at once, and a log-in always succeeds.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Facebook.Unity
 {
@@ -24,14 +25,14 @@ namespace Facebook.Unity
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, Action<ILoginResult> callback)
         {
             IsLoggedIn = true;
-            Console.WriteLine("Facebook: logged in (" + string.Join(", ", permissions) + ")");
+            Engine.Print("Facebook: logged in (" + string.Join(", ", permissions) + ")");
             callback(new LoginResult());
         }
 
         public static void LogOut()
         {
             IsLoggedIn = false;
-            Console.WriteLine("Facebook: logged out");
+            Engine.Print("Facebook: logged out");
         }
     }
 }
