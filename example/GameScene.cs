@@ -113,6 +113,18 @@ public static class GameScene
         AddButton(teamScreen.ConfirmDialog, teamScreen, "CancelButton");
         AddButton(teamScreen.YesNoDialog, teamScreen, "YesButton");
         AddButton(teamScreen.YesNoDialog, teamScreen, "NoButton");
+
+        InGameScreen game = inGame.AddComponent<InGameScreen>();
+        game.WordText = Add("Word", inGame, true).AddComponent<Text>();
+        game.TabooTexts = Enumerable.Range(1, 4).Select(i => Add("Taboo" + i, inGame, true).AddComponent<Text>()).ToArray();
+        game.TimeText = Add("Time", inGame, true).AddComponent<Text>();
+        game.PassText = Add("Passes", inGame, true).AddComponent<Text>();
+        game.TeamNames = new[] { Add("TeamAName", inGame, true).AddComponent<Text>(), Add("TeamBName", inGame, true).AddComponent<Text>() };
+        game.TeamScores = new[] { Add("TeamAScore", inGame, true).AddComponent<Text>(), Add("TeamBScore", inGame, true).AddComponent<Text>() };
+        foreach (string method in new[] { "CorrectButton", "PassButton", "HomeButton" })
+        {
+            AddButton(inGame, game, method);
+        }
     }
 
     private static GameObject Add(string name, GameObject parent, bool shown)

@@ -19,6 +19,10 @@ public class DeckScreen : MonoBehaviour
     public void Awake() {
         
     }
+    void OnEnable()
+    {
+        UpdateEnergyView();
+    }
     void Start()
     {
         UpdateEnergyView();
