@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 
 // The scene that the editor would hold, built in code: the screens, their scripts with their fields
@@ -33,7 +34,7 @@ public static class GameScene
         homeScreen.LogInScreen = logIn;
         homeScreen.ChangeAccountScren = changeAccount;
         homeScreen.LogInDialog = logInDialog;
-        foreach (string method in new[] { "StartGameButton", "OptionsOpen", "OpenAbout", "OpenTutorial", "OpenDeck", "ExitGame" })
+        foreach (string method in new[] { "StartGameButton", "OptionsOpen", "OpenAbout", "OpenTutorial", "OpenDeck", "Clear", "ExitGame" })
         {
             AddButton(home, homeScreen, method);
         }
@@ -88,6 +89,10 @@ public static class GameScene
         }
         AddButton(deckScreen.PopUps[0], deckScreen, "PlayConfirmButton");
         AddButton(deckScreen.PopUps[2], deckScreen, "UnlockConfirmButton");
+        IAPButton buyDeck = Add("BuyDeck", deckScreen.PopUps[2], true).AddComponent<IAPButton>();
+        buyDeck.productId = "deck";
+        buyDeck.onPurchaseComplete = deckScreen.BuyDeckConfirmed;
+        AddButton(deckScreen.PopUps[2], "BuyDeckButton", buyDeck, "Purchase");
         AddButton(deckScreen.PopUps[3], deckScreen, "EarnConfirmButton");
         AddButton(deckScreen.PopUps[4], deckScreen, "WatchAndEarn");
         AddButton(deckScreen.PopUps[4], deckScreen, "FacebookEarn");

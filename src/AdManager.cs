@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using GoogleMobileAds.Api;
 
 public class AdManager : MonoBehaviour
 {
@@ -11,6 +12,8 @@ public class AdManager : MonoBehaviour
     private string AdMobInAdId;
     private string AdMobBnAdId;
     private string AdMobAppId;
+    private InterstitialAd interstitial;
+    private BannerView banner;
 
     // 自身
     public static AdManager ad;
@@ -40,6 +43,7 @@ public class AdManager : MonoBehaviour
 
         // ユニティ広告の初期化
         Advertisement.Initialize(UnityAdId);
+        MobileAds.Initialize(AdMobAppId);
         
         // インタ絵は初期化の時にとっておく
         RequestInAds();
@@ -51,21 +55,31 @@ public class AdManager : MonoBehaviour
 
     public void RequestInAds()
     {
-
+        interstitial = new InterstitialAd(AdMobInAdId);
+        interstitial.LoadAd(new AdRequest());
     }
 
     public void RequestBanner()
     {
-
+        banner = new BannerView(AdMobBnAdId);
+        banner.LoadAd(new AdRequest());
     }
     
     public void DeleteBanner()
     {
-
+        if (banner != null)
+        {
+            banner.Destroy();
+            banner = null;
+        }
     }
 
     public void ShowInAds()
     {
-
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+            RequestInAds();
+        }
     }
 }

@@ -99,6 +99,7 @@ public class HomeScreen : MonoBehaviour
 
     public void Clear()
     {
+        PlayerPrefs.DeleteAll();
     }
 
     public void ExitGame()

@@ -6,6 +6,7 @@ public class LoadingAnimationEvent : MonoBehaviour
     public GameObject Parent;
     public void AdTime()
     {
+        AdManager.ad.ShowInAds();
     }
 
     public void EndLoading()
