@@ -368,10 +368,10 @@ namespace UnityEngine
             Write(saved);
         }
 
-        public static string GetString(string key, string defaultValue = "")
+        public static string GetString(string key)
         {
             string value;
-            return Read().Strings.TryGetValue(key, out value) ? value : defaultValue;
+            return Read().Strings.TryGetValue(key, out value) ? value : "";
         }
 
         public static void SetString(string key, string value)
