@@ -124,10 +124,17 @@ public class DeckScreen : MonoBehaviour
     {
         if(Advertisement.IsReady())
         {
-            GameManager.AddEnergy(20);
-            UpdateEnergyView();
             PopUps[PopUpOpend].SetActive(false);
-            Advertisement.Show();
+            ShowOptions options = new ShowOptions();
+            options.resultCallback = result =>
+            {
+                if(result == ShowResult.Finished)
+                {
+                    GameManager.AddEnergy(20);
+                    UpdateEnergyView();
+                }
+            };
+            Advertisement.Show(options);
         }
 
     }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements), an ad service that is not rebuilt
-// here: it is ready once initialised, and Show says that a video ad was shown.
+// here: it is ready once initialised, and Show says that a video ad was shown and watched to its end.
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement
@@ -17,9 +17,20 @@ namespace UnityEngine.Advertisements
             return initialized;
         }
 
-        public static void Show()
+        public static void Show(ShowOptions options)
         {
             Engine.Print("video ad shown");
+            options.resultCallback(ShowResult.Finished);
         }
+    }
+
+    public enum ShowResult
+    {
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public System.Action<ShowResult> resultCallback;
     }
 }
